@@ -1,0 +1,43 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+
+/// <summary>
+/// Enemy health shown as an Image fill from full to empty; an emptied enemy dies and is counted
+/// like the police in policehealth.
+/// </summary>
+public class EnemHealth : MonoBehaviour
+{
+    public Image EnemHealthIm;
+    public GameObject SuccesfulImage;
+    public GameObject CutsceneManager;
+
+    public IEnumerator EnemyDamage(float hamount)
+    {
+        EnemHealthIm.GetComponent<Image>().fillAmount -= hamount;
+        // fillAmount is clamped to 0, so an emptied bar reads exactly 0.
+        return Dies(EnemHealthIm.GetComponent<Image>().fillAmount == 0);
+    }
+
+    /// <summary>
+    /// The collider goes off first so the dying enemy is not hit again; the kill is counted and
+    /// the level succeeds once the count reaches the cutscene manager's enemy total.
+    /// </summary>
+    protected IEnumerator Dies(bool empty)
+    {
+        if (empty)
+        {
+            GetComponent<Collider>().enabled = false;
+            CutsceneManager.GetComponent<cutscenescript>().killCount++;
+            GetComponent<Animator>().SetTrigger("Death1");
+            yield return new WaitForSeconds(3.5f);
+            gameObject.SetActive(false);
+            gameObject.GetComponent<bl_MiniMapItem>().DestroyItem(true);
+
+            if (CutsceneManager.GetComponent<cutscenescript>().killCount == CutsceneManager.GetComponent<cutscenescript>().NoEnemies)
+            {
+                SuccesfulImage.GetComponent<LUnsuccesfulScript>().LeveLSuccesful();
+            }
+        }
+    }
+}

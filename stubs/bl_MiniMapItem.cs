@@ -1,0 +1,15 @@
+// Stand-in for bl_MiniMapItem, a minimap asset: its object's marker is on the map while the item
+// is enabled and active, until DestroyItem takes it off.
+using UnityEngine;
+
+public class bl_MiniMapItem : MonoBehaviour
+{
+    bool removed;
+    public bool onMap { get { return enabled && gameObject.activeSelf && !removed; } }
+
+    public void DestroyItem(bool inmediate)
+    {
+        removed = true;
+        Debug.Log(gameObject.name + " marker off the map");
+    }
+}
