@@ -11,8 +11,7 @@ public static class Program
     public static void Main()
     {
         Scenes.Register();
-        Application.LoadLevel(0);
-        Engine.Frame();
+        Engine.Load(0);
         string line;
         while ((line = Console.ReadLine()) != null)
         {

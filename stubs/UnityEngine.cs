@@ -395,14 +395,23 @@ namespace UnityEngine
             destroyed.Clear();
             if (sceneToLoad is int index)
             {
-                sceneToLoad = null;
-                objects = new List<GameObject>();
-                routines = new List<Coroutine>();
-                contacts.Clear();
-                scene = index;
-                Debug.Log("scene " + index + " loaded");
-                scenes[index]();
+                Load(index);
             }
+        }
+
+        /// <summary>
+        /// Replaces the scene at once, as the engine loads the first scene at start-up; the
+        /// scripts' loads come here at the end of a frame.
+        /// </summary>
+        public static void Load(int index)
+        {
+            sceneToLoad = null;
+            objects = new List<GameObject>();
+            routines = new List<Coroutine>();
+            contacts.Clear();
+            scene = index;
+            Debug.Log("scene " + index + " loaded");
+            scenes[index]();
         }
 
         /// <summary>

@@ -29,12 +29,11 @@ public abstract class GameTest : IDisposable
     }
 
     /// <summary>
-    /// Loads the scene at the end of a frame and runs one more, in which its scripts start.
+    /// Starts the game on that scene and runs its first frame, in which its scripts start.
     /// </summary>
     protected static void Load(int scene)
     {
-        Application.LoadLevel(scene);
-        Engine.Frame();
+        Engine.Load(scene);
         Engine.Frame();
     }
 
