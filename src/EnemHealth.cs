@@ -15,8 +15,8 @@ public class EnemHealth : MonoBehaviour
     public IEnumerator EnemyDamage(float hamount)
     {
         EnemHealthIm.GetComponent<Image>().fillAmount -= hamount;
-        // fillAmount is clamped to 0, so an emptied bar reads exactly 0.
-        return Dies(EnemHealthIm.GetComponent<Image>().fillAmount == 0);
+        // Five hits of 0.2 leave a float residue of about 3e-8 in the bar, which counts as empty.
+        return Dies(EnemHealthIm.GetComponent<Image>().fillAmount < 0.001f);
     }
 
     /// <summary>

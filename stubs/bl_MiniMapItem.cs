@@ -9,7 +9,10 @@ public class bl_MiniMapItem : MonoBehaviour
 
     public void DestroyItem(bool inmediate)
     {
+        if (!removed)
+        {
+            Debug.Log(gameObject.name + " marker off the map");
+        }
         removed = true;
-        Debug.Log(gameObject.name + " marker off the map");
     }
 }
