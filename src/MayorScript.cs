@@ -25,11 +25,10 @@ public class MayorScript : MonoBehaviour {
         // and caught is never cleared.
         if(caught) // chase player
         {
-            distance = Vector3.Distance(transform.position, Target.transform.position);
+            distance = Vector3.Distance(Alis.transform.position, Target.transform.position);
 
             Alis.transform.LookAt(Lvl3MainChar);
-            // Distance is measured from this object, not from Alis, yet it is compared with Alis's
-            // agent stopping distance.
+            // Alis halts while within its agent stopping distance of the player.
             if (distance <= nav.stoppingDistance)
             {
                 Alis.GetComponent<Animator>().SetBool("EnemyMove", false);

@@ -22,11 +22,11 @@ public class tiimescript : MonoBehaviour
     {
         if (timeleft <= 0)
             {
-            // Clamps at 0 and stops updating, so the text keeps the last value above zero.
+            // The countdown has ended on 0 and stops updating.
             timeleft = 0;
             return;
         }
-        timeleft -= Time.deltaTime;
+        timeleft = Mathf.Max(timeleft - Time.deltaTime, 0);
         text.text = "" + timeleft;
     }
 }
