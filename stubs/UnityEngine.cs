@@ -154,11 +154,13 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        public Vector3 position, facing;
+        public Vector3 position;
 
+        /// <summary>
+        /// Turning is not modelled: nothing is rendered and nothing here reads a rotation.
+        /// </summary>
         public void LookAt(Transform target)
         {
-            facing = target.position;
         }
     }
 
