@@ -34,13 +34,13 @@ public static class Program
             Engine.Run(seconds);
             return;
         }
-        var missing = words.Skip(1).FirstOrDefault(n => Engine.Find(n) == null);
-        if (missing != null)
+        var objects = words.Skip(1).Select(Engine.Find).ToArray();
+        int missing = Array.IndexOf(objects, null);
+        if (missing >= 0)
         {
-            Console.WriteLine(missing + ": no such object in scene " + Engine.scene);
+            Console.WriteLine(words[missing + 1] + ": no such object in scene " + Engine.scene);
             return;
         }
-        var objects = words.Skip(1).Select(Engine.Find).ToArray();
         if (words[0] == "press" && objects.Length == 1)
         {
             var button = objects[0].GetComponent<Button>();
