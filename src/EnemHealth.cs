@@ -21,20 +21,20 @@ public class EnemHealth : MonoBehaviour
 
     /// <summary>
     /// The collider goes off first so the dying enemy is not hit again; the kill is counted and
-    /// the level succeeds once the count reaches the cutscene manager's enemy total.
+    /// the level succeeds when this kill was the last of the cutscene manager's enemy total.
     /// </summary>
     protected IEnumerator Dies(bool empty)
     {
         if (empty)
         {
             GetComponent<Collider>().enabled = false;
-            CutsceneManager.GetComponent<cutscenescript>().killCount++;
+            int kills = ++CutsceneManager.GetComponent<cutscenescript>().killCount;
             GetComponent<Animator>().SetTrigger("Death1");
             yield return new WaitForSeconds(3.5f);
             gameObject.SetActive(false);
             gameObject.GetComponent<bl_MiniMapItem>().DestroyItem(true);
 
-            if (CutsceneManager.GetComponent<cutscenescript>().killCount == CutsceneManager.GetComponent<cutscenescript>().NoEnemies)
+            if (kills == CutsceneManager.GetComponent<cutscenescript>().NoEnemies)
             {
                 SuccesfulImage.GetComponent<LUnsuccesfulScript>().LeveLSuccesful();
             }

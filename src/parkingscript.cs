@@ -35,7 +35,7 @@ public class parkingscript : MonoBehaviour {
     IEnumerator OnTriggerStay(Collider obj)
     {
 
-        // timeStay is never reset on exit, so time spent in the zone adds up over separate visits.
+        // timeStay is reset on exit, so only one continuous stay counts.
         timeStay +=Time.deltaTime;
         
         fill = 0.002f;
@@ -77,5 +77,10 @@ public class parkingscript : MonoBehaviour {
                 yield return new WaitForSeconds(0);
             }
         }
+    }
+
+    void OnTriggerExit(Collider obj)
+    {
+        timeStay = 0;
     }
 }

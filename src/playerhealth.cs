@@ -67,6 +67,8 @@ public class playerhealth : MonoBehaviour
 	/// </summary>
 	public IEnumerator Damage(int amount)
 	{
+		// A player already dead is not killed again by later hits.
+		if (Health.GetComponent<Slider>().value <= 0) yield break;
 		Health.GetComponent<Slider>().value -= amount;
 		// The slider's minimum clamps the value, so the check is against 0 or below.
 		if (Health.GetComponent<Slider>().value <= 0)
@@ -83,6 +85,7 @@ public class playerhealth : MonoBehaviour
     /// </summary>
     public IEnumerator DamageP(int amount)
     {
+        if (Health.GetComponent<Slider>().value <= 0) yield break;
         Health.GetComponent<Slider>().value -= amount;
         if (Health.GetComponent<Slider>().value <= 0)
         {

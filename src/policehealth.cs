@@ -66,22 +66,22 @@ public class policehealth : MonoBehaviour
            // Collider and agent are stopped first so the dying enemy is neither hit again nor
            // moving.
            GetComponent<NavMeshAgent>().Stop();
-           CutsceneManager.GetComponent<cutscenescript>().killCount++;
+           int kills = ++CutsceneManager.GetComponent<cutscenescript>().killCount;
            anim.SetTrigger("Death1");
            yield return new WaitForSeconds(3.5f);
            gameObject.SetActive(false);
            gameObject.GetComponent<bl_MiniMapItem>().DestroyItem(true);
 
-            // The level succeeds once the kill count reaches the enemy total held by the cutscene
-            // manager.
-            if (CutsceneManager.GetComponent<cutscenescript>().killCount == CutsceneManager.GetComponent<cutscenescript>().NoEnemies)
+            // The level succeeds when this kill was the last of the enemy total held by the
+            // cutscene manager; kills made during the delay don't count for this one.
+            if (kills == CutsceneManager.GetComponent<cutscenescript>().NoEnemies)
             {
                 SuccesfulImage.GetComponent<LUnsuccesfulScript>().LeveLSuccesful();
             }
 
             // In level 8 the third kill starts the ammo car along its spline and enables its
             // sound.
-            if (levelNo == 8 && CutsceneManager.GetComponent<cutscenescript>().killCount == move)
+            if (levelNo == 8 && kills == move)
             {
                 print("h");
                 Ammocar.GetComponent<SWS.splineMove>().StartMove();

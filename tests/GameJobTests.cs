@@ -78,7 +78,8 @@ public class GameJobTests : GameTest
             Do("touch Bullet Player", "wait 0.01", "part Bullet Player");
             Assert.Equal(100 - 4 * hit, Get<Slider>("Health").value);
         }
-        Assert.Contains("DeathPl", Get<Animator>("Player").triggers);
+        Do("touch Bullet Player", "wait 0.01", "part Bullet Player");
+        Assert.Single(Get<Animator>("Player").triggers, "DeathPl");
         Do("wait 3.4");
         Assert.True(Obj("Player").activeSelf);
         Do("wait 0.2");
@@ -129,6 +130,30 @@ public class GameJobTests : GameTest
         Assert.True(Obj("LevelComplete").activeSelf);
         Assert.Equal(9, PlayerPrefs.GetInt("NextLevel"));
         Assert.Equal(new[] { 4 }, ConsoliAds.Instance.interstitials);
+    }
+
+    [Fact]
+    public void Kills_made_during_an_earlier_ones_death_neither_stop_the_ammo_car_nor_complete_the_level_early()
+    {
+        Level(8, 8);
+        Do("press Punch");
+        for (int hit = 0; hit < 7; hit++)
+        {
+            foreach (var contact in new[] { "RightHand Enemy", "RightHand Police1", "RightHand Police2", "LeftHand Tank" })
+            {
+                Do("part " + contact, "touch " + contact);
+            }
+            Do("wait 0.4");
+        }
+        // The Enemy died at 1.6 s, the police at 2.0 s and the Tank at 2.4 s, each counted at once.
+        Assert.Equal(4, Get<cutscenescript>("CutsceneManager").killCount);
+        Do("wait 2.5");
+        Assert.False(Obj("LevelComplete").activeSelf);
+        Do("wait 0.4");
+        Assert.True(Get<SWS.splineMove>("Ammocar").moving);
+        Assert.False(Obj("LevelComplete").activeSelf);
+        Do("wait 0.3");
+        Assert.True(Obj("LevelComplete").activeSelf);
     }
 
     [Fact]
