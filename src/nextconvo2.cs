@@ -13,7 +13,7 @@ public class nextconvo2 : MonoBehaviour
 	/// Static, so the line index is shared by every instance and kept across scene loads; after
 	/// three lines nothing more is shown.
 	/// </summary>
-	static int tem=0;
+	static int lineNo=0;
 	public string[] Convo;
 
     
@@ -33,13 +33,13 @@ public class nextconvo2 : MonoBehaviour
 	public void OkPressed2()
 	{ 
         print("In cutscnene3");
-        if (tem == 3)
+        if (lineNo == 3)
         {
         }
 		else
 		{
-		StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[tem], 0.04F));
-        tem++;
+		StartCoroutine(textobj.GetComponent<WriteMyText>().writetheText(textobj.GetComponent<Text>(), Convo[lineNo], 0.04F));
+        lineNo++;
 		}
 		// The button is disabled after each press, so something else must re-enable it for the
 		// next line.

@@ -19,7 +19,7 @@ public abstract class GameTest : IDisposable
         PlayerPrefs.path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
         ConsoliAds.Instance = new ConsoliAds();
         Time.timeScale = 1;
-        typeof(nextconvo2).GetField("tem", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+        typeof(nextconvo2).GetField("lineNo", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
         Scenes.Register();
     }
 
