@@ -37,9 +37,8 @@ public class playerpunch : MonoBehaviour
 
         if (obj.tag == "Tank") 
 		{
-            GameObject temp = obj.gameObject;
 			// A Tank takes 16 per punch, an amount on its own health scale.
-			temp.GetComponent<Tank_Health>().StartCoroutine (temp.GetComponent<Tank_Health>().TankDamage (16));
+			obj.GetComponent<Tank_Health>().StartCoroutine (obj.GetComponent<Tank_Health>().TankDamage (16));
 		}
 
 	}
