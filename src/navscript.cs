@@ -36,7 +36,7 @@ public class navscript : MonoBehaviour {
             index = 0;
         }
         distance = Vector3.Distance(this.gameObject.transform.position, vari[index].transform.position);
-        Debug.Log(string.Empty+distance);
+        Debug.Log("" + distance);
         print(vari[index].name);
 
         if (distance < 2)
