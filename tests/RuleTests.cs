@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The rules that the game jobs rest on.
+/// The rules that the levels rest on.
 /// </summary>
 public class RuleTests : GameTest
 {

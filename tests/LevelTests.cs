@@ -5,7 +5,7 @@ using UnityEngine.AI;
 using UnityEngine.UI;
 using Xunit;
 
-public class GameJobTests : GameTest
+public class LevelTests : GameTest
 {
     /// <summary>
     /// Scene 2, entered as level levelNo with NextLevel as saved.
