@@ -7,7 +7,7 @@ public class bl_MiniMapItem : MonoBehaviour
     bool removed;
     public bool onMap { get { return enabled && gameObject.activeSelf && !removed; } }
 
-    public void DestroyItem(bool inmediate)
+    public void DestroyItem(bool immediate)
     {
         if (!removed)
         {
